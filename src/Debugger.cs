@@ -8,6 +8,13 @@ namespace BELSAVEX
 {
     public class Debugger
     {
+        public enum DebugState
+        {
+            Stop,
+            Debugging,
+            Break
+        }
+
         public int dataFlag = 1;
         public int keyFlag;
         public int touchFlag;
@@ -524,11 +531,11 @@ namespace BELSAVEX
         // 启动读线程
         public void StartReadData()
         {
-            // A Thread can only be started once, so this only succeeds if the thread has never
-            // been started.
-            if (read_thread.ThreadState != ThreadState.Running)
+            // A Thread can only be started once, so it is started only while still unstarted;
+            // portFlag is set either way.
+            portFlag = 1;
+            if ((read_thread.ThreadState & ThreadState.Unstarted) != 0)
             {
-                portFlag = 1;
                 read_thread.Start();
             }
         }

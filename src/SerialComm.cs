@@ -156,6 +156,10 @@ namespace BELSAVEX
                 
                 while (ReadBufferCount < 1)
                 {
+                    // DataReceived may never be raised, so bytes waiting in the port are taken in
+                    // here too; only when there are some, since a Read of 0 bytes blocks.
+                    if (m_port.BytesToRead > 0)
+                        PortDataRecieved(m_port, null);
                     // wait until data arrive or until timeout
                     TimeSpan ts = DateTime.Now - t1;
                     if (ts.TotalMilliseconds > timeout)
@@ -205,6 +209,8 @@ namespace BELSAVEX
                 // milliseconds, measured from entry.
                 while (ReadBufferCount < count)
                 {
+                    if (m_port.BytesToRead > 0)
+                        PortDataRecieved(m_port, null);
                     // wait until data arrive or until timeout
                     TimeSpan ts = DateTime.Now - t1;
                     // On timeout every buffered byte is dropped, including a partial block, along

@@ -172,8 +172,8 @@ namespace BELSAVEX
                 gp_line.AddLine(i * width, y_pix + top_gap, i * width, y_pix + top_gap - 4);
             }
             graphics.DrawPath(penBlack, gp_line);
-            // The axis lines are always drawn, but the series only while RUNNING.
-            if (debugger.State == Debugger.DebugState.RUNNING)
+            // The axis lines are always drawn, but the series only while Debugging.
+            if (debugger.State == Debugger.DebugState.Debugging)
             {
                 if (cb_sample.Checked)
                 {
