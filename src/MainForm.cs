@@ -48,11 +48,13 @@ namespace BELSAVEX
         {
             int n = debugger.ChannelCount;
             string[] ports = Enumerable.Range(0, n).Select(i => "TK_Ch" + i).ToArray();
+            clb_channel.BeginUpdate();
             clb_channel.Items.Clear();
             for (int i = 0; i < n; i++)
             {
                 clb_channel.Items.Add(ports[i], debugger.ChannelState[i] == 1);
             }
+            clb_channel.EndUpdate();
             matrixColumnSetting1.Init("矩阵列数", "TK_Matrix_Column_NUM", "TK_Ch", n, Math.Min(4, n), ports);
             matrixColumnSetting1.Change(n, "TK_Matrix_Column_NUM", "TK_Ch", ports);
         }
