@@ -38,6 +38,7 @@ namespace BELSAVEX
 
             // Draw 读取 debugger，所以要在第一次绘制之前设置
             tkGraphicsControl1.InitDataQueue(debugger);
+            tkGraphicsControl1.ResetSize();
             InitChannels();
         }
 
@@ -71,7 +72,17 @@ namespace BELSAVEX
                 btn_port.Text = "打开串口";
                 return;
             }
-            comm.PortName = cb_port.Text;
+            try
+            {
+                comm.PortName = cb_port.Text;
+            }
+            catch (ArgumentException ex)
+            {
+                // 空的或不合法的串口名与打不开的串口一样处理
+                Log.LogException(ex);
+                StatusQueue.Enqueue("串口打开失败");
+                return;
+            }
             comm.BaudRate = Convert.ToInt32(cb_baudrate.SelectedItem);
             if (comm.Open() == 0)
             {

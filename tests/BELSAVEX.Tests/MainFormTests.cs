@@ -55,7 +55,18 @@ namespace BELSAVEX.Tests
         [Fact]
         public void TheGraphDrawsTheSamplingSeriesWhileDebugging()
         {
-            Control paint = Find<Control>(Find<TKGraphicsControl>(form, "tkGraphicsControl1"), "panel_paint");
+            TKGraphicsControl graph = Find<TKGraphicsControl>(form, "tkGraphicsControl1");
+            Control paint = Find<Control>(graph, "panel_paint");
+            // The lowest black row is the plot's bottom line, top_gap (10) below y_pix; the top
+            // label reads what the top line stands for from the first paint.
+            int bottom;
+            using (Bitmap bitmap = new Bitmap(paint.Width, paint.Height))
+            {
+                paint.DrawToBitmap(bitmap, new Rectangle(0, 0, paint.Width, paint.Height));
+                bottom = Enumerable.Range(0, paint.Height).Last(y => bitmap.GetPixel(paint.Width / 2, y).ToArgb() == Color.Black.ToArgb());
+            }
+            Assert.Equal((bottom - 10) * Find<NumericUpDown>(graph, "numeric_YRate").Value + Find<NumericUpDown>(graph, "numeric_YMin").Value,
+                decimal.Parse(Find<Label>(graph, "label_YMax").Text));
             OpenAndStart();
             WaitFor(() => Shows(paint, c => c.ToArgb() == Color.Green.ToArgb()));
 
@@ -81,6 +92,16 @@ namespace BELSAVEX.Tests
             Find<Button>(touch, "btn_clear").PerformClick();
             Assert.False(Shows(paint, c => c.R < 100 && c.G < 100 && c.B < 100));
             touch.Close();
+        }
+
+        [Fact]
+        public void AnEmptyPortNameFailsToOpenAndTheProgramGoesOn()
+        {
+            ToolStripItem status = ((StatusStrip)form.Controls["statusStrip1"]).Items["lb_status"];
+            Find<ComboBox>(form, "cb_port").Text = "";
+            Find<Button>(form, "btn_port").PerformClick();
+            WaitFor(() => status.Text == "串口打开失败");
+            Assert.Equal("打开串口", Find<Button>(form, "btn_port").Text);
         }
 
         [Fact]
