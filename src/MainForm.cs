@@ -72,19 +72,20 @@ namespace BELSAVEX
                 btn_port.Text = "打开串口";
                 return;
             }
+            bool opened;
             try
             {
                 comm.PortName = cb_port.Text;
+                comm.BaudRate = Convert.ToInt32(cb_baudrate.SelectedItem);
+                opened = comm.Open() == 0;
             }
             catch (ArgumentException ex)
             {
                 // 空的或不合法的串口名与打不开的串口一样处理
                 Log.LogException(ex);
-                StatusQueue.Enqueue("串口打开失败");
-                return;
+                opened = false;
             }
-            comm.BaudRate = Convert.ToInt32(cb_baudrate.SelectedItem);
-            if (comm.Open() == 0)
+            if (opened)
             {
                 btn_port.Text = "关闭串口";
             }

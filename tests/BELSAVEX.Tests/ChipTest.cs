@@ -48,12 +48,19 @@ namespace BELSAVEX.Tests
             Assert.True(condition());
         }
 
+        /// <summary>The control drawn to a new bitmap.</summary>
+        public static Bitmap Draw(Control control)
+        {
+            Bitmap bitmap = new Bitmap(control.Width, control.Height);
+            control.DrawToBitmap(bitmap, new Rectangle(0, 0, control.Width, control.Height));
+            return bitmap;
+        }
+
         /// <summary>Whether the control, drawn to a bitmap, has a pixel that matches.</summary>
         public static bool Shows(Control control, Func<Color, bool> match)
         {
-            using (Bitmap bitmap = new Bitmap(control.Width, control.Height))
+            using (Bitmap bitmap = Draw(control))
             {
-                control.DrawToBitmap(bitmap, new Rectangle(0, 0, control.Width, control.Height));
                 for (int x = 0; x < bitmap.Width; x++)
                 {
                     for (int y = 0; y < bitmap.Height; y++)

@@ -60,9 +60,8 @@ namespace BELSAVEX.Tests
             // The lowest black row is the plot's bottom line, top_gap (10) below y_pix; the top
             // label reads what the top line stands for from the first paint.
             int bottom;
-            using (Bitmap bitmap = new Bitmap(paint.Width, paint.Height))
+            using (Bitmap bitmap = Draw(paint))
             {
-                paint.DrawToBitmap(bitmap, new Rectangle(0, 0, paint.Width, paint.Height));
                 bottom = Enumerable.Range(0, paint.Height).Last(y => bitmap.GetPixel(paint.Width / 2, y).ToArgb() == Color.Black.ToArgb());
             }
             Assert.Equal((bottom - 10) * Find<NumericUpDown>(graph, "numeric_YRate").Value + Find<NumericUpDown>(graph, "numeric_YMin").Value,
