@@ -171,8 +171,13 @@ namespace BELSAVEX
         //清除画图数据
         public void Clear()
         {
-            SliderData.Clear();
-            WheelData.Clear();
+            // The read thread adds to both lists under this lock, and the touch panel reads them
+            // under it.
+            lock (SliderData)
+            {
+                SliderData.Clear();
+                WheelData.Clear();
+            }
         }
 
         private bool ReadChannelCount()
@@ -523,8 +528,11 @@ namespace BELSAVEX
                 KeySliderValue = (buf[4] << 8) + buf[5];
                 KeyWheelValue = (buf[6] << 8) + buf[7];
                 // Slider and wheel lists grow by one point per poll and are only emptied by Clear.
-                SliderData.Add(KeySliderValue);
-                WheelData.Add(KeyWheelValue);
+                lock (SliderData)
+                {
+                    SliderData.Add(KeySliderValue);
+                    WheelData.Add(KeyWheelValue);
+                }
             }
         }
       
@@ -708,7 +716,7 @@ namespace BELSAVEX
                 }
 
                 // 计算校验
-                byte sum_true = (byte)(0x68 + 0x68 + 0xA1 + GetChecksum(data));
+                byte sum_true = (byte)(0x68 + 0x68 + command + nBytes + GetChecksum(data));
                 if (sum != sum_true)
                 {
                     comm.ClearRecievedData();

@@ -52,6 +52,10 @@ namespace BELSAVEX
 
         private void TK_Matrix_Column_NUM_SelectedIndexChanged(object sender, EventArgs e)
         {
+            // Removing the selected count in Change leaves no selection for a moment; Change sets
+            // the count after that.
+            if (TK_Matrix_Column_NUM.SelectedItem == null)
+                return;
             current_count = Convert.ToInt32(TK_Matrix_Column_NUM.SelectedItem);
             RedrawItems();
             
@@ -69,7 +73,8 @@ namespace BELSAVEX
             {
                 while (flowLayoutPanel1.Controls.Count > current_count)
                 {
-                    flowLayoutPanel1.Controls.RemoveAt(flowLayoutPanel1.Controls.Count - 1);
+                    // Disposing a row also takes it out of the panel.
+                    flowLayoutPanel1.Controls[flowLayoutPanel1.Controls.Count - 1].Dispose();
                 }
             }
             else if (flowLayoutPanel1.Controls.Count < current_count)
@@ -131,8 +136,8 @@ namespace BELSAVEX
             {
                 // The list now ends at _current_count, so the last item is selected. Its index is
                 // _current_count - 1.
-                current_count = _current_count - 1;
-                TK_Matrix_Column_NUM.SelectedIndex = current_count;
+                current_count = _current_count;
+                TK_Matrix_Column_NUM.SelectedIndex = current_count - 1;
             }
             else
             {
@@ -140,6 +145,9 @@ namespace BELSAVEX
                 // raises SelectedIndexChanged when the index changes, and that redraws the rows.
                 TK_Matrix_Column_NUM.SelectedIndex = current_count - 1;
             }
+            // An unchanged index raises no event, and a count of 0 selects nothing, so the rows
+            // are brought to current_count here too.
+            RedrawItems();
 
             return 0;
         }

@@ -28,7 +28,8 @@ namespace BELSAVEX
                                     set { m_port.StopBits = value; }}
         /// <summary>
         /// Bytes stored but not yet fetched. The buffer is linear, so this is write_ptr minus
-        /// read_ptr, and both pointers go back to zero only once everything has been read.
+        /// read_ptr; both pointers go back to zero once everything has been read, and MakeRoom
+        /// moves them to the front before more is taken in.
         /// </summary>
         public int ReadBufferCount { get { return write_ptr - read_ptr;  } }
 
@@ -64,12 +65,27 @@ namespace BELSAVEX
                 lock (read_buffer)
                 {
                     // Read may return fewer bytes than requested, so write_ptr advances by the
-                    // count actually read.
-                    bytes_to_read = m_port.Read(read_buffer, write_ptr, bytes_to_read);
+                    // count actually read. Bytes beyond the buffer's room stay in the port.
+                    bytes_to_read = m_port.Read(read_buffer, write_ptr, MakeRoom(bytes_to_read));
                     write_ptr += bytes_to_read;
                 }
             }
-            catch { };
+            catch (Exception ex)
+            {
+                Log.LogException(ex);
+            }
+        }
+
+        /// <summary>
+        /// Moves the unread bytes to the front of the buffer and returns how many of count fit
+        /// behind them. Called under the buffer's lock.
+        /// </summary>
+        int MakeRoom(int count)
+        {
+            Array.Copy(read_buffer, read_ptr, read_buffer, 0, write_ptr - read_ptr);
+            write_ptr -= read_ptr;
+            read_ptr = 0;
+            return Math.Min(count, read_buffer.Length - write_ptr);
         }
         
         
@@ -281,9 +297,13 @@ namespace BELSAVEX
 
         public void ClearRecievedData()
         {
-           read_ptr = 0;
-           write_ptr = 0;
-           m_port.DiscardInBuffer();
+            // The pointers change only under the buffer's lock, as in the receive handler.
+            lock (read_buffer)
+            {
+                read_ptr = 0;
+                write_ptr = 0;
+                m_port.DiscardInBuffer();
+            }
         }
         void ReadPortThread()
         {
@@ -296,7 +316,7 @@ namespace BELSAVEX
                     {
                         lock (read_buffer)
                         {
-                            bytes_to_read = m_port.Read(read_buffer, write_ptr, bytes_to_read);
+                            bytes_to_read = m_port.Read(read_buffer, write_ptr, MakeRoom(bytes_to_read));
                             write_ptr += bytes_to_read;
                         }
                     }

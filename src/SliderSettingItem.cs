@@ -25,30 +25,25 @@ namespace BELSAVEX
 
         public void InitPorts(string[] _channels)
         {
-            // Only a longer list adds channels, and a list of equal or shorter length only removes
-            // channels it lacks.
-            if (this.cb1_channel.Items.Count < _channels.Count())
+            // Channels the list lacks are added, then channels the new list lacks are removed, so a
+            // list of the same length with one channel replaced swaps that channel.
+            for (int i = 0; i < _channels.Count(); i++)
             {
-                for (int i = 0; i < _channels.Count(); i++)
-                {
-                    if (!cb1_channel.Items.Contains(_channels[i]))
-                        cb1_channel.Items.Add(_channels[i]);
-                }
+                if (!cb1_channel.Items.Contains(_channels[i]))
+                    cb1_channel.Items.Add(_channels[i]);
             }
-            else
+            // Walks backwards so that removing an item never shifts the items still to be
+            // checked.
+            for (int i = this.cb1_channel.Items.Count; i > 0; i--)
             {
-                // Walks backwards so that removing an item never shifts the items still to be
-                // checked.
-                for (int i = this.cb1_channel.Items.Count; i > 0; i--)
+                if (!_channels.Contains(cb1_channel.Items[i - 1]))
                 {
-                    if (!_channels.Contains(cb1_channel.Items[i - 1]))
-                    {
-                        // A removed channel that is currently selected switches the selection to
-                        // the default name built from i_count first.
-                        if (cb1_channel.SelectedItem == cb1_channel.Items[i - 1])
-                            cb1_channel.SelectedItem ="TK_Ch" + i_count;
-                        cb1_channel.Items.Remove(cb1_channel.Items[i - 1]);
-                    }
+                    // A removed channel that is currently selected switches the selection to
+                    // the default name built from i_count first; without that name in the list
+                    // the row is left with no channel.
+                    if (cb1_channel.SelectedItem == cb1_channel.Items[i - 1])
+                        cb1_channel.SelectedItem ="TK_Ch" + i_count;
+                    cb1_channel.Items.Remove(cb1_channel.Items[i - 1]);
                 }
             }
         }
@@ -72,7 +67,9 @@ namespace BELSAVEX
         private void cb1_channel_SelectedIndexChanged(object sender, EventArgs e)
         {
             // The label text is the dictionary key, so rows with the same name share and overwrite
-            // one entry.
+            // one entry. A row left with no channel keeps its last entry.
+            if (cb1_channel.SelectedItem == null)
+                return;
             if(ItemDict.my_dict.ContainsKey(lb1_name.Text))
             {
                 ItemDict.my_dict[lb1_name.Text] = cb1_channel.SelectedItem.ToString();

@@ -17,6 +17,11 @@ namespace BELSAVEX
             {
                 components.Dispose();
             }
+            if (disposing)
+            {
+                pen.Dispose();
+                line.Dispose();
+            }
             base.Dispose(disposing);
         }
 

@@ -69,9 +69,13 @@ namespace BELSAVEX
 
         private void panel_paint_Paint(object sender, PaintEventArgs e)
         {
-            // In mouse mode (modeFlag 1) nothing is drawn.
-            if(modeFlag == 0)
-                DrawLine(e.Graphics);
+            // In mouse mode (modeFlag 1) nothing is drawn. The read thread adds to the lists under
+            // this lock.
+            lock (slider_data)
+            {
+                if(modeFlag == 0)
+                    DrawLine(e.Graphics);
+            }
         }
 
         public void DragMouse()

@@ -163,13 +163,12 @@ namespace BELSAVEX.Stubs
                 }
                 else if (n > 1 && buffer[0] == 0xA1)
                 {
-                    // A written parameter block: kept, and answered with one byte whose checksum
-                    // leaves out the byte count.
+                    // A written parameter block: kept, and answered with one byte.
                     byte[] block = new byte[n - 1];
                     Array.Copy(buffer, 1, block, 0, block.Length);
                     Parameters = block;
                     byte[] reply = { 0x68, 0x68, 0xA1, 0x01, 0x00, 0 };
-                    reply[5] = (byte)(0x68 + 0x68 + 0xA1 + reply[4]);
+                    reply[5] = (byte)(0x68 + 0x68 + 0xA1 + reply[3] + reply[4]);
                     write(master, reply, (IntPtr)reply.Length);
                 }
             }

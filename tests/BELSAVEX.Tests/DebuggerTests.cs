@@ -55,6 +55,7 @@ namespace BELSAVEX.Tests
         public void StartReadsTheChannelCount()
         {
             Assert.True(debugger.Start());
+            debugger.StartReadData();
 
             Assert.Equal(10, debugger.ChannelCount);
             Assert.All(new[] { debugger.SamplingData, debugger.FilteringData, debugger.BaselineData, debugger.DeltaData },
@@ -153,6 +154,24 @@ namespace BELSAVEX.Tests
             Thread.Sleep(300);
             Assert.Equal(count, debugger.SamplingData[0].Count);
             Assert.Equal(new[] { "已启动", "已暂停", "已启动", "已停止" }, MainForm.StatusQueue.ToArray());
+        }
+
+        [Fact]
+        public void RepliesBeyondTheBufferAreFetchedWhole()
+        {
+            // 45 replies of 25 bytes wait in the port, more than the 1024-byte buffer holds.
+            for (int i = 1; i <= 45; i++)
+            {
+                comm.SendBytes(new byte[] { 0x5A });
+                WaitFor(() => chip.Poll == i);
+            }
+            for (int i = 1; i <= 45; i++)
+            {
+                byte[] reply;
+                Assert.True(comm.FetchBytes(25, out reply, 400));
+                Assert.Equal(new byte[] { 0x68, 0x68, 0x5A, 20 }, reply.Take(4));
+                Assert.Equal((byte)chip.Sampling(9, i), reply[23]);
+            }
         }
 
         [Fact]

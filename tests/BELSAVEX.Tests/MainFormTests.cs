@@ -107,21 +107,35 @@ namespace BELSAVEX.Tests
         public void TheMatrixRowsFollowTheCountAndThePorts()
         {
             MatrixColumnSetting matrix = Find<MatrixColumnSetting>(form, "matrixColumnSetting1");
-            matrix.TK_Matrix_Column_NUM.SelectedIndex = 5;
-            Assert.Equal(6, matrix.flowLayoutPanel1.Controls.Count);
-            for (int i = 0; i < 6; i++)
+            matrix.TK_Matrix_Column_NUM.SelectedIndex = 15;
+            Assert.Equal(16, matrix.flowLayoutPanel1.Controls.Count);
+            for (int i = 0; i < 16; i++)
             {
                 Assert.Equal("TK_Ch" + i, ItemDict.my_dict["TK_Matrix_Column_NUM" + i]);
             }
 
-            // The chip has 12 channels: Start sets the matrix up again with four rows, and a row
-            // on TK_Ch20 goes back to its default.
+            // The chip has 12 channels: Start sets the matrix up again with four rows, rows past
+            // its channels go, and a row on TK_Ch20 goes back to its default.
             ((SliderSettingItem)matrix.flowLayoutPanel1.Controls[3]).SetValue("TK_Ch20");
             Assert.Equal("TK_Ch20", ItemDict.my_dict["TK_Matrix_Column_NUM3"]);
             OpenAndStart();
             WaitFor(() => matrix.TK_Matrix_Column_NUM.Items.Count == 12);
             Assert.Equal(4, matrix.flowLayoutPanel1.Controls.Count);
             Assert.Equal("TK_Ch3", ItemDict.my_dict["TK_Matrix_Column_NUM3"]);
+
+            // A list of the same length with one channel replaced swaps it in every row.
+            string[] ports = Enumerable.Range(0, 12).Select(i => "TK_Ch" + i).ToArray();
+            ports[11] = "TK_Ch12";
+            matrix.Change(12, "TK_Matrix_Column_NUM", "TK_Ch", ports);
+            Assert.Equal(ports, ((SliderSettingItem)matrix.flowLayoutPanel1.Controls[0]).cb1_channel.Items.Cast<string>());
+
+            // A count below Init's default keeps its rows however often it is set; 0 leaves none.
+            matrix.Init("矩阵列数", "TK_Matrix_Column_NUM", "TK_Ch", 12, 6, ports);
+            matrix.Change(4, "TK_Matrix_Column_NUM", "TK_Ch", ports);
+            matrix.Change(4, "TK_Matrix_Column_NUM", "TK_Ch", ports);
+            Assert.Equal(4, matrix.flowLayoutPanel1.Controls.Count);
+            matrix.Change(0, "TK_Matrix_Column_NUM", "TK_Ch", new string[0]);
+            Assert.Equal(0, matrix.flowLayoutPanel1.Controls.Count);
         }
     }
 }
