@@ -336,9 +336,9 @@ namespace BELSAVEX
 
         private void ReadData()
         {
-            int p1 = 0;
-            int p2 = 0;
-            int p3 = 0;
+            int sampleSkipped = 0;
+            int filterSkipped = 0;
+            int baselineSkipped = 0;
             // Polling does nothing until a serial link is set and open.
             if (comm == null || comm.IsOpen() == false)
             {
@@ -351,7 +351,7 @@ namespace BELSAVEX
                 int[] cmds = GetCommands();
                 for (int i = 0; i < cmds.Length; i++)
                 {
-                    if (SendCommand((byte)cmds[i], out byte[] ret) == false)
+                    if (SendCommand((byte)cmds[i], out _) == false)
                     {
                         return;
                     }
@@ -380,12 +380,12 @@ namespace BELSAVEX
             // 读取数据
             if (dataFlag == 1)
             {
-                byte[] dataBuf = { };
+                byte[] sampleBuf = { };
                 byte[] filterBuf = { };
                 byte[] baselineBuf = { };
                 // Each enabled data type is requested in turn; a failure of any one ends this
                 // cycle and nothing is queued for it.
-                if (sampleFlag == 1 && SendCommand(0x5A, out dataBuf) == false)
+                if (sampleFlag == 1 && SendCommand(0x5A, out sampleBuf) == false)
                 {
                     return;
                 }
@@ -416,15 +416,16 @@ namespace BELSAVEX
                             if (ChannelState[i] == 1)
                             {
                                 // Channels whose ChannelState is not 1 get no bytes in the reply,
-                                // so p1 counts the disabled channels seen so far and shifts the
-                                // index back. Example: with channel 2 disabled, channel 3 reads
-                                // bytes 4 and 5 (big-endian high byte first), not 6 and 7.
-                                val = (dataBuf[(i - p1) * 2] << 8) + dataBuf[(i - p1) * 2 + 1];
+                                // so sampleSkipped counts the disabled channels seen so far and
+                                // shifts the index back. Example: with channel 2 disabled,
+                                // channel 3 reads bytes 4 and 5 (big-endian high byte first), not
+                                // 6 and 7.
+                                val = (sampleBuf[(i - sampleSkipped) * 2] << 8) + sampleBuf[(i - sampleSkipped) * 2 + 1];
                             }
                             else
                             {
                                 val = 0;
-                                p1++;
+                                sampleSkipped++;
                             }
                             SamplingData[i].Enqueue(val);
                         }
@@ -447,13 +448,14 @@ namespace BELSAVEX
                             if (ChannelState[i] == 1)
                             {
                                 // Same compaction as the sampling buffer, tracked separately in
-                                // p2, because each of the three replies is indexed on its own.
-                                filter_val = (filterBuf[(i - p2) * 2] << 8) + filterBuf[(i - p2) * 2 + 1];
+                                // filterSkipped, because each of the three replies is indexed on
+                                // its own.
+                                filter_val = (filterBuf[(i - filterSkipped) * 2] << 8) + filterBuf[(i - filterSkipped) * 2 + 1];
                             }
                             else
                             {
                                 filter_val = 0;
-                                p2++;
+                                filterSkipped++;
                             }
                             FilteringData[i].Enqueue(filter_val);
                         }
@@ -476,13 +478,13 @@ namespace BELSAVEX
                             if (ChannelState[i] == 1)
                             {
                                 // Same compaction as the sampling buffer, tracked separately in
-                                // p3.
-                                baseline = (baselineBuf[(i - p3) * 2] << 8) + baselineBuf[(i - p3) * 2 + 1];
+                                // baselineSkipped.
+                                baseline = (baselineBuf[(i - baselineSkipped) * 2] << 8) + baselineBuf[(i - baselineSkipped) * 2 + 1];
                             }
                             else
                             {
                                 baseline = 0;
-                                p3++;
+                                baselineSkipped++;
                             }
                             BaselineData[i].Enqueue(baseline);
                         }
@@ -548,7 +550,7 @@ namespace BELSAVEX
             }
         }
 
-        private int GetChannelCount(int[] channels)
+        private int GetEnabledChannelCount(int[] channels)
         {
             int count = 0;
             for (int i = 0; i < channels.Length; i++)
@@ -601,7 +603,7 @@ namespace BELSAVEX
                         // Replies to 0x5A/0x5B/0x5C carry two bytes per enabled channel only, so
                         // the expected length follows ChannelState, not ChannelCount. Example: 24
                         // channels with 3 disabled expects 42 bytes.
-                        count = (byte)(2 * GetChannelCount(ChannelState));
+                        count = (byte)(2 * GetEnabledChannelCount(ChannelState));
                         break;
                     case 0x50:
                         count = 9;
@@ -749,7 +751,7 @@ namespace BELSAVEX
             byte sum = 0x00;
             foreach (var item in data)
             {
-                sum += (byte)item;
+                sum += item;
             }
             return sum;
         }
