@@ -81,16 +81,16 @@ namespace BELSAVEX
             {
                 while (flowLayoutPanel1.Controls.Count < current_count)
                 {
-                    int _num = flowLayoutPanel1.Controls.Count ;
+                    int index = flowLayoutPanel1.Controls.Count ;
                     String prefix_ = prefix + flowLayoutPanel1.Controls.Count;
                     String slider_ = slider + flowLayoutPanel1.Controls.Count;
                     // Row n defaults to port n, or to the last port when n runs past the list.
                     // With 3 ports, row 5 gets index 2.
-                    int _a = flowLayoutPanel1.Controls.Count < ports.Length ? flowLayoutPanel1.Controls.Count : ports.Length-1;
+                    int default_port = flowLayoutPanel1.Controls.Count < ports.Length ? flowLayoutPanel1.Controls.Count : ports.Length-1;
 
-                    SliderSettingItem tsettingi = new SliderSettingItem();
-                    tsettingi.Init(prefix_, ports, _a, slider_, _num);
-                    flowLayoutPanel1.Controls.Add(tsettingi);
+                    SliderSettingItem item = new SliderSettingItem();
+                    item.Init(prefix_, ports, default_port, slider_, index);
+                    flowLayoutPanel1.Controls.Add(item);
                 }
             }
         }
@@ -104,12 +104,10 @@ namespace BELSAVEX
             this.prefix = prefix;
             this.slider = slider;
 
-            int _num = _current_count;
-
-            if (TK_Matrix_Column_NUM.Items.Count < _num)
+            if (TK_Matrix_Column_NUM.Items.Count < _current_count)
             {
                 // Items stay the ordered counts 1..n, so only the missing top values are appended.
-                for (int i = TK_Matrix_Column_NUM.Items.Count + 1; i <= _num; i++)
+                for (int i = TK_Matrix_Column_NUM.Items.Count + 1; i <= _current_count; i++)
                 {
                     TK_Matrix_Column_NUM.Items.Add(i);
                 }
@@ -118,7 +116,7 @@ namespace BELSAVEX
             else
             {
                 // Remove works by value and goes from the highest count down.
-                for (int i = TK_Matrix_Column_NUM.Items.Count; i >= _num + 1; i--)
+                for (int i = TK_Matrix_Column_NUM.Items.Count; i >= _current_count + 1; i--)
                 {
                     TK_Matrix_Column_NUM.Items.Remove(i);
                 }
@@ -127,9 +125,9 @@ namespace BELSAVEX
 
             if (flowLayoutPanel1.Controls.Count != 0)
             {
-                foreach (BELSAVEX.SliderSettingItem i in flowLayoutPanel1.Controls)
+                foreach (SliderSettingItem item in flowLayoutPanel1.Controls)
                 {
-                    i.InitPorts(ports);
+                    item.InitPorts(ports);
                 }
             }
             if (TK_Matrix_Column_NUM.Items.Count < current_count)

@@ -12,7 +12,7 @@ namespace BELSAVEX
         private string[] channels;
         private int default_channel;
         string tk;
-        int i_count;
+        int index;
         public SliderSettingItem()
         {
             InitComponents();
@@ -39,22 +39,22 @@ namespace BELSAVEX
                 if (!_channels.Contains(cb1_channel.Items[i - 1]))
                 {
                     // A removed channel that is currently selected switches the selection to
-                    // the default name built from i_count first; without that name in the list
+                    // the default name built from index first; without that name in the list
                     // the row is left with no channel.
                     if (cb1_channel.SelectedItem == cb1_channel.Items[i - 1])
-                        cb1_channel.SelectedItem ="TK_Ch" + i_count;
+                        cb1_channel.SelectedItem ="TK_Ch" + index;
                     cb1_channel.Items.Remove(cb1_channel.Items[i - 1]);
                 }
             }
         }
 
-        public void Init(string _name, string[] _channels, int _default_channel,string _tk,int _i)
+        public void Init(string _name, string[] _channels, int _default_channel,string _tk,int _index)
         {
             name = _name;
             channels  = _channels;
             default_channel = _default_channel;
             tk = _tk;
-            i_count = _i;
+            index = _index;
 
             lb1_name.Text = name;
             cb1_channel.Items.Clear();
