@@ -21,7 +21,6 @@ namespace BELSAVEX
         }
         private void cb1_channel_SelectedIndexChanged(object sender, EventArgs e)
         {
-            int i = this.cb1_channel.SelectedIndex;
         }
         private void InitComponents()
         {

@@ -38,8 +38,7 @@ namespace BELSAVEX
             wheel_data = new List<int>();
             // DoubleBuffered is protected on Panel, so it is set by reflection to avoid flicker
             // from the timer-driven repaints.
-            Type dgvType = typeof(Panel);
-            dgvType.InvokeMember(
+            typeof(Panel).InvokeMember(
             "DoubleBuffered",
             System.Reflection.BindingFlags.NonPublic |
             System.Reflection.BindingFlags.Instance |
