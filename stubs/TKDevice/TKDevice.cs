@@ -167,9 +167,7 @@ namespace BELSAVEX.Stubs
                     byte[] block = new byte[n - 1];
                     Array.Copy(buffer, 1, block, 0, block.Length);
                     Parameters = block;
-                    byte[] reply = { 0x68, 0x68, 0xA1, 0x01, 0x00, 0 };
-                    reply[5] = (byte)(0x68 + 0x68 + 0xA1 + reply[3] + reply[4]);
-                    write(master, reply, (IntPtr)reply.Length);
+                    Reply(0xA1, new byte[] { 0x00 });
                 }
             }
         }
@@ -225,6 +223,11 @@ namespace BELSAVEX.Stubs
             {
                 return;
             }
+            Reply(command, payload);
+        }
+
+        void Reply(byte command, byte[] payload)
+        {
             byte[] reply = new byte[payload.Length + 5];
             reply[0] = 0x68;
             reply[1] = 0x68;
